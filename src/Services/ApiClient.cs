@@ -1,0 +1,8 @@
+namespace Mitalia.Services;
+
+/// <summary>
+/// Declares no members, so it carries no state or behaviour.
+/// </summary>
+internal class ApiClient
+{
+}
