@@ -6,4 +6,14 @@ public interface IScreenService
     /// Places the capture window on the monitor identified by handle.
     /// </summary>
     public void SetPositionOnMonitor(CaptureWindow window, nint handle);
+
+    /// <summary>
+    /// The effective DPI of the monitor (96 at 100% scale).
+    /// </summary>
+    public uint GetMonitorDpi(nint monitorHandle);
+
+    /// <summary>
+    /// The monitor under the mouse cursor.
+    /// </summary>
+    public nint GetActiveMonitorHandle();
 }

@@ -1,0 +1,1 @@
+namespace WinUIEx; public class WindowEx : Microsoft.UI.Xaml.Window { }
