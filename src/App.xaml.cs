@@ -76,6 +76,7 @@ public partial class App : Application
             services.AddSingleton<IThemeService, ThemeService>();
             services.AddSingleton<IScreenService, ScreenService>();
             services.AddSingleton<IAutoSaveService, AutoSaveService>();
+            services.AddSingleton<ISaveHistoryService, SaveHistoryService>();
             services.AddSingleton<ToolbarViewModel>();
             services.AddSingleton<ApiService>();
             services.AddSingleton<ISurveyService, SurveyService>();
@@ -99,6 +100,7 @@ public partial class App : Application
         GetService<ISurveyService>().InitializeAsync();
         GetService<IRateService>().InitializeAsync();
         GetService<IAutoSaveService>().InitializeAsync();
+        GetService<ISaveHistoryService>().InitializeAsync();
         GetService<IVideoSaveService>().InitializeAsync();
         GetService<ILicenseService>().InitializeAsync();
 
@@ -131,6 +133,8 @@ public partial class App : Application
     protected override async void OnLaunched(LaunchActivatedEventArgs args)
     {
         SingleInstanceService.isOneInstance();
+        CrashGuard.InstallOnCurrentThread();
+        SaveNotificationService.Initialize();
         InitializeTrayIcon();
         Utils.KeyCombination.ScreenshotCombination.Instance.RegisterHotkey();
 
@@ -281,6 +285,7 @@ public partial class App : Application
     private void ExitApplicationCommand_ExecuteRequested(object? sender, ExecuteRequestedEventArgs? args)
     {
         HandleClosedEvents = false;
+        SaveNotificationService.Unregister();
         TrayIcon?.Dispose();
         m_window?.Close();
         welcomeWindow?.Close();

@@ -159,6 +159,24 @@ namespace Mitalia.Services
             }
         }
 
+        public async void sendErrorEvent(string source, Exception ex)
+        {
+            // The message is cut to its first 100 characters, as in sendScreenRecordFailedEvent.
+            string message = ex?.Message ?? "Unknown error";
+            string truncatedMessage = message.Length > 100 ? message.Substring(0, 100) : message;
+
+            var sendingResult = await sendAnalytics("Error", new
+            {
+                Source = source,
+                ErrorType = ex?.GetType().Name,
+                ErrorMessage = truncatedMessage
+            });
+            if (sendingResult)
+            {
+                OnTimedEvent(null, null);
+            }
+        }
+
         /// <summary>
         /// Only an exception counts as failure. Any HTTP response, whatever its status, returns
         /// true.
