@@ -107,7 +107,7 @@ public class CoreTests : IDisposable
         Assert.Equal(new[] { dirs[2], dirs[3], dirs[1] }, history.GetPaths());
 
         Directory.Delete(dirs[3]);
-        var reloaded = new SaveHistoryService(OpenSettings());
+        var reloaded = new SaveHistoryService(settings);
         await reloaded.InitializeAsync();
         Assert.Equal(new[] { dirs[2], dirs[1] }, reloaded.GetPaths());
     }

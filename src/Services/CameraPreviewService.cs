@@ -4,7 +4,6 @@ using Microsoft.UI;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml;
-using CommunityToolkit.WinUI.Extensions;
 using Mitalia.Contracts.Services;
 
 namespace Mitalia.Services;

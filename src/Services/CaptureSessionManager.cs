@@ -6,8 +6,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.WindowsRuntime;
 using Microsoft.UI.Xaml.Media.Imaging;
 using Mitalia.Utils.Image;
-using Mitalia.Windows;
-using Windows.Storage.Streams;
 
 namespace Mitalia.Services
 {
@@ -302,6 +300,8 @@ namespace Mitalia.Services
                         wnd.SelectionStarted += (s, e) => OnSelectionStarted(wnd);
                         wnd.FirstStrokeCommitted += (s, e) => OnFirstStrokeCommitted(wnd);
                         wnd.ScreenRecordingStarted += (s, e) => OnScreenRecordingStarted(wnd);
+                        // RequestCloseAll (Esc) ends the session on every monitor.
+                        wnd.CloseRequested += async (s, e) => await StopAsync();
                         // Closing any single window ends the whole session; the _isStopping check
                         // prevents re-entering StopAsync while StopAsync itself is closing
                         // windows.
@@ -335,6 +335,7 @@ namespace Mitalia.Services
                     wnd.SelectionStarted += (s, e) => OnSelectionStarted(wnd);
                     wnd.FirstStrokeCommitted += (s, e) => OnFirstStrokeCommitted(wnd);
                     wnd.ScreenRecordingStarted += (s, e) => OnScreenRecordingStarted(wnd);
+                    wnd.CloseRequested += async (s, e) => await StopAsync();
                     wnd.Closed += async (sender, args) =>
                     {
                         if (!_isStopping)

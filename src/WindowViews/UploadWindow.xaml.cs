@@ -26,10 +26,10 @@ public partial class UploadWindow : WindowEx
 
     public UploadWindow()
     {
+        InitializeComponent();
         ExtendsContentIntoTitleBar = true;
         SetTitleBar(AppTitleBar);
         TrySetMicaBackdrop(false);
-        InitializeComponent();
         WindowIcon.InitIcon(this);
         SetWindowPosition.PositionWindowBottomRight(WinRT.Interop.WindowNative.GetWindowHandle(this));
 

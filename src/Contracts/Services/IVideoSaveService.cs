@@ -2,46 +2,30 @@ using System.Threading.Tasks;
 
 namespace Mitalia.Contracts.Services;
 
-using MediaEncodingProfile = ScreenRecorderLib.MediaEncodingProfile;
-
 /// <summary>
 /// Video output preferences for recordings.
 /// </summary>
 public interface IVideoSaveService
 {
+    /// <summary>
+    /// Whether recordings are saved straight into SaveDirectory.
+    /// </summary>
+    bool IsEnabled { get; }
 
-    public string SaveLocationPath { get; }
+    string SaveDirectory { get; }
 
-    string ImageFileNameFormat { get; }
-
-    bool IncludeCursor { get; }
     /// <summary>
     /// Until InitializeAsync has run, the properties hold their initial values rather than stored
     /// settings.
     /// </summary>
     public Task InitializeAsync();
-    public bool SetSaveLocation(string location);
-    public bool SetFileNameFormat(string format);
-    public bool SetIncludeCursor(bool includeCursor);
-    public void SetEncodingProfile(MediaEncodingProfile profile);
+
+    public Task<bool> EnableAsync(string directoryPath);
+
+    public Task DisableAsync();
+
     /// <summary>
-    /// Persists a custom encoding profile from the given container, video and audio parameters.
+    /// Lets the user pick a folder; an empty string means none was picked.
     /// </summary>
-    public Task SetCustomFormatAsync(
-        string ext,
-        string containerFormat,
-        string videoSubtype,
-        uint width,
-        uint height,
-        uint bitrate,
-        uint framerate,
-        bool isFragmented,
-        string audioSubtype,
-        uint audioBitrate,
-        uint audioChannels,
-        uint audioSampleRate);
-
-    public Task ApplyCustomMediaEncodingProfileAsync();
-    public Task ApplyCustomRateControlModeAsync(string rateControlMode);
-
+    public Task<string> PickDirectoryAsync(nint windowHandle);
 }

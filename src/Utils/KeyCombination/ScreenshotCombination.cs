@@ -180,8 +180,9 @@ internal class ScreenshotCombination
                 {
                     registrationRetries++;
                     // There are up to three retries, 500 ms apart. This call returns without
-                    // subclassing and leaves that to the retry.
-                    Task.Delay(500).ContinueWith(_ => RegisterHotkey());
+                    // subclassing and leaves that to the retry, which runs on this (the window's)
+                    // thread, because RegisterHotKey refuses a window made by another thread.
+                    Task.Delay(500).ContinueWith(_ => RegisterHotkey(), TaskScheduler.FromCurrentSynchronizationContext());
                     return;
                 }
                 else

@@ -1,0 +1,72 @@
+using Mitalia.Api;
+using Mitalia.Api.Upload;
+using Mitalia.Services;
+using MitaliaApi;
+using Xunit;
+
+namespace Mitalia.Tests;
+
+/// <summary>
+/// Upload and licence against the loopback stand-in of the Mitalia API (stubs/MitaliaApi), the
+/// app's services pointed at it through the ApiBaseUrl setting.
+/// </summary>
+public sealed class ApiTests : IDisposable
+{
+    private readonly ApiServer _server = new();
+    private readonly string _settingsFolder = Path.Combine(Path.GetTempPath(), "MitaliaApiTests-" + Guid.NewGuid().ToString("N"));
+    private readonly LocalSettingsService _settings;
+
+    public ApiTests()
+    {
+        _server.Start();
+        _settings = new LocalSettingsService(new FileService(), _settingsFolder);
+        _settings.Initialize();
+    }
+
+    public void Dispose()
+    {
+        _server.Dispose();
+        if (Directory.Exists(_settingsFolder))
+        {
+            Directory.Delete(_settingsFolder, true);
+        }
+    }
+
+    [Fact]
+    public async Task UploadedImageIsServedAtTheReturnedUrl()
+    {
+        await _settings.SaveString(ApiService.BASE_URL_KEY, _server.BaseUri.ToString());
+        var image = new byte[4096];
+        Random.Shared.NextBytes(image);
+        // UploadWindow hands over the stream positioned at its end, after copying it for Retry.
+        using var stream = new MemoryStream(image);
+        stream.Position = stream.Length;
+
+        var url = await new UploadImageService(new ApiService(_settings).CreateHttpClient()).UploadImageAsync(stream);
+
+        using var client = new HttpClient();
+        Assert.Equal(image, await client.GetByteArrayAsync(url));
+    }
+
+    [Fact]
+    public async Task UploadThrowsWhenTheServerRefuses()
+    {
+        // The stand-in answers 404 under an address with no upload endpoint.
+        await _settings.SaveString(ApiService.BASE_URL_KEY, new Uri(_server.BaseUri, "missing/").ToString());
+        var service = new UploadImageService(new ApiService(_settings).CreateHttpClient());
+
+        await Assert.ThrowsAsync<HttpRequestException>(() => service.UploadImageAsync(new MemoryStream(new byte[] { 1, 2, 3 })));
+    }
+
+    [Fact]
+    public async Task StoredKeyStaysUnpaidWhenTheLicenceIsRefused()
+    {
+        await _settings.SaveString(ApiService.BASE_URL_KEY, _server.BaseUri.ToString());
+        await _settings.SaveString(LicenseService.LICENSE_KEY, "STORED-KEY");
+        var license = new LicenseService(_settings, new ApiService(_settings));
+
+        await license.InitializeAsync();
+
+        Assert.False(license.IsPaidActive);
+    }
+}
