@@ -738,7 +738,7 @@ public sealed partial class SnipLayout : UserControl
         ScreenRecordingStarted?.Invoke(this, EventArgs.Empty);
         await _videoRecord.StartAsync(_window, selection, scaleFactor);
 
-        // Nothing records (a missing prerequisite or a failure): the overlay stays as it was.
+        // Nothing records (a missing prerequisite or a failure): the selection gets its bars back.
         if (!_videoRecord.IsRecording)
         {
             _interactionEnabled = true;

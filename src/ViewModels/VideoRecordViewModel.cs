@@ -121,8 +121,7 @@ public class VideoRecordViewModel : INotifyPropertyChanged
     /// <summary>
     /// Starts recording selectionInDips of window's monitor. A missing Media Foundation or VC
     /// runtime is explained in a dialog with its download link; any other failure goes to
-    /// analytics. Either way nothing records and the session ends, as SnipLayout has already
-    /// put its selection away for the recording.
+    /// analytics. Either way nothing records, and SnipLayout gives the selection its bars back.
     /// </summary>
     public async Task StartAsync(CaptureWindow window, Rect selectionInDips, double scaleFactor)
     {
@@ -136,7 +135,6 @@ public class VideoRecordViewModel : INotifyPropertyChanged
                 GetString("MediaFoundationMissingTitle", "Media features are missing"),
                 GetString("MediaFoundationMissingMessage", "Screen recording needs the Windows Media Feature Pack. Install it, then try again."),
                 MediaFoundationChecker.GetMediaFeaturePackUrl());
-            window.RequestCloseAll();
             return;
         }
 
@@ -178,7 +176,6 @@ public class VideoRecordViewModel : INotifyPropertyChanged
             {
                 GoogleAnalyticsService.Instance.sendScreenRecordFailedEvent(ex.Message);
             }
-            window.RequestCloseAll();
             return;
         }
 
