@@ -10,26 +10,21 @@ namespace Mitalia.Tests;
 /// Upload and licence against the loopback stand-in of the Mitalia API (stubs/MitaliaApi), the
 /// app's services pointed at it through the ApiBaseUrl setting.
 /// </summary>
-public sealed class ApiTests : IDisposable
+public sealed class ApiTests : TempSettings
 {
     private readonly ApiServer _server = new();
-    private readonly string _settingsFolder = Path.Combine(Path.GetTempPath(), "MitaliaApiTests-" + Guid.NewGuid().ToString("N"));
     private readonly LocalSettingsService _settings;
 
     public ApiTests()
     {
         _server.Start();
-        _settings = new LocalSettingsService(new FileService(), _settingsFolder);
-        _settings.Initialize();
+        _settings = OpenSettings();
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         _server.Dispose();
-        if (Directory.Exists(_settingsFolder))
-        {
-            Directory.Delete(_settingsFolder, true);
-        }
+        base.Dispose();
     }
 
     [Fact]

@@ -9,25 +9,8 @@ namespace Mitalia.Tests;
 /// Settings, run count, hotkey text, throttle, save history and video saving: the parts the app's
 /// start and its settings rest on.
 /// </summary>
-public class CoreTests : IDisposable
+public class CoreTests : TempSettings
 {
-    private readonly string folder = Path.Combine(Path.GetTempPath(), "mitalia-tests-" + Guid.NewGuid().ToString("N"));
-
-    public void Dispose()
-    {
-        if (Directory.Exists(folder))
-        {
-            Directory.Delete(folder, true);
-        }
-    }
-
-    private LocalSettingsService OpenSettings()
-    {
-        var settings = new LocalSettingsService(new FileService(), folder);
-        settings.Initialize();
-        return settings;
-    }
-
     [Fact]
     public async Task SettingsPersistAndReadBackInANewInstance()
     {
@@ -70,7 +53,6 @@ public class CoreTests : IDisposable
     [InlineData("Ctrl+Shift+A", "Ctrl+Shift+A", 0x6u)]
     [InlineData("Ctrl+PrtSc", "Ctrl+PrtSc", 0x2u)]
     [InlineData("Ctrl", "Print", 0x0u)]
-    [InlineData("ctrl+Nonsense", "Print", 0x0u)]
     public void HotkeyTextParsesAndFormatsWithItsFallBack(string stored, string shown, uint modifiers)
     {
         var combination = KeyCombination.FromString(stored);

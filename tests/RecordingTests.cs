@@ -9,23 +9,11 @@ namespace Mitalia.Tests;
 /// The recording's microphone list and its quality presets: the parts of recording that run
 /// without the WinUI runtime.
 /// </summary>
-public class RecordingTests : IDisposable
+public class RecordingTests : TempSettings
 {
-    private readonly string folder = Path.Combine(Path.GetTempPath(), "mitalia-tests-" + Guid.NewGuid().ToString("N"));
-
-    public void Dispose()
-    {
-        if (Directory.Exists(folder))
-        {
-            Directory.Delete(folder, true);
-        }
-    }
-
     private VideoQualityService OpenQuality()
     {
-        var settings = new LocalSettingsService(new FileService(), folder);
-        settings.Initialize();
-        var quality = new VideoQualityService(settings);
+        var quality = new VideoQualityService(OpenSettings());
         quality.InitializeAsync().Wait();
         return quality;
     }

@@ -7,25 +7,8 @@ namespace Mitalia.Tests;
 /// <summary>
 /// Theme and auto-save choices kept across runs, and when the survey and rate prompts are shown.
 /// </summary>
-public class SettingsTests : IDisposable
+public class SettingsTests : TempSettings
 {
-    private readonly string folder = Path.Combine(Path.GetTempPath(), "mitalia-settings-tests-" + Guid.NewGuid().ToString("N"));
-
-    public void Dispose()
-    {
-        if (Directory.Exists(folder))
-        {
-            Directory.Delete(folder, true);
-        }
-    }
-
-    private LocalSettingsService OpenSettings()
-    {
-        var settings = new LocalSettingsService(new FileService(), folder);
-        settings.Initialize();
-        return settings;
-    }
-
     [Fact]
     public async Task ThemeChoiceIsReadBackAtTheNextStart()
     {
