@@ -86,10 +86,15 @@ public class LocalSettingsService : ILocalSettingsService
         return Task.FromResult(default(T));
     }
 
+    /// <summary>
+    /// The file is small, so it is written before this returns; a caller that does not await
+    /// the task still finds the value stored.
+    /// </summary>
     public Task SaveSettingAsync<T>(string key, T value)
     {
         Set(key, value);
-        return Task.Run(Persist);
+        Persist();
+        return Task.CompletedTask;
     }
 
     public async Task DebouncedSaveSettingAsync<T>(string key, T value)
@@ -113,7 +118,7 @@ public class LocalSettingsService : ILocalSettingsService
             return;
         }
 
-        await Task.Run(Persist);
+        Persist();
     }
 
     private void Set<T>(string key, T value)
