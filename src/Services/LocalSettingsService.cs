@@ -1,13 +1,14 @@
 using System.Threading;
 using Mitalia.Contracts.Services;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 
 namespace Mitalia.Services;
 
 /// <summary>
 /// The app runs unpackaged, so its settings live in a JSON file under
-/// LocalApplicationData\Mitalia rather than in the package's ApplicationData. Each value is kept
-/// as its JSON text.
+/// LocalApplicationData\Mitalia rather than in the package's ApplicationData: one JSON object,
+/// a property per key.
 /// </summary>
 public class LocalSettingsService : ILocalSettingsService
 {
@@ -17,7 +18,7 @@ public class LocalSettingsService : ILocalSettingsService
     private readonly IFileService _fileService;
     private readonly string _folderPath;
     private readonly object _lock = new();
-    private Dictionary<string, string> _settings = new();
+    private Dictionary<string, JToken> _settings = new();
     private CancellationTokenSource? _pendingSave;
 
     public LocalSettingsService(IFileService fileService)
@@ -33,10 +34,10 @@ public class LocalSettingsService : ILocalSettingsService
 
     public void Initialize()
     {
-        Dictionary<string, string>? stored = null;
+        Dictionary<string, JToken>? stored = null;
         try
         {
-            stored = _fileService.Read<Dictionary<string, string>>(_folderPath, SETTINGS_FILE);
+            stored = _fileService.Read<Dictionary<string, JToken>>(_folderPath, SETTINGS_FILE);
         }
         catch (JsonException)
         {
@@ -45,7 +46,7 @@ public class LocalSettingsService : ILocalSettingsService
 
         lock (_lock)
         {
-            _settings = stored ?? new Dictionary<string, string>();
+            _settings = stored ?? new Dictionary<string, JToken>();
         }
     }
 
@@ -61,7 +62,7 @@ public class LocalSettingsService : ILocalSettingsService
     {
         lock (_lock)
         {
-            return _settings.TryGetValue(key, out var json) ? JsonConvert.DeserializeObject<string>(json) : null;
+            return _settings.TryGetValue(key, out var token) && token is { Type: not JTokenType.Null } ? token.ToString() : null;
         }
     }
 
@@ -71,14 +72,15 @@ public class LocalSettingsService : ILocalSettingsService
     {
         lock (_lock)
         {
-            if (_settings.TryGetValue(key, out var json))
+            if (_settings.TryGetValue(key, out var token) && token != null)
             {
                 try
                 {
-                    return Task.FromResult(JsonConvert.DeserializeObject<T>(json));
+                    return Task.FromResult(token.ToObject<T>());
                 }
-                catch (JsonException)
+                catch (Exception ex) when (ex is JsonException or FormatException or InvalidCastException or ArgumentException)
                 {
+                    // A value of another type reads as the default.
                 }
             }
         }
@@ -125,7 +127,7 @@ public class LocalSettingsService : ILocalSettingsService
     {
         lock (_lock)
         {
-            _settings[key] = JsonConvert.SerializeObject(value);
+            _settings[key] = value == null ? JValue.CreateNull() : JToken.FromObject(value);
         }
     }
 
