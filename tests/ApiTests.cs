@@ -7,8 +7,8 @@ using Xunit;
 namespace Mitalia.Tests;
 
 /// <summary>
-/// Upload and licence against the loopback stand-in of the Mitalia API (stubs/MitaliaApi), the
-/// app's services pointed at it through the ApiBaseUrl setting.
+/// Upload and licence against the loopback stand-in of the Mitalia API (stubs/MitaliaApi): upload
+/// pointed at it through the ApiBaseUrl setting, the licence check only through the test's own call.
 /// </summary>
 public sealed class ApiTests : TempSettings
 {
@@ -56,9 +56,8 @@ public sealed class ApiTests : TempSettings
     [Fact]
     public async Task StoredKeyStaysUnpaidWhenTheLicenceIsRefused()
     {
-        await _settings.SaveString(ApiService.BASE_URL_KEY, _server.BaseUri.ToString());
         await _settings.SaveString(LicenseService.LICENSE_KEY, "STORED-KEY");
-        var license = new LicenseService(_settings, new ApiService(_settings));
+        var license = new LicenseService(_settings, _server.BaseUri);
 
         await license.InitializeAsync();
 

@@ -10,7 +10,8 @@ namespace Mitalia.Services;
 /// <summary>
 /// The user is paid only when the Mitalia API's licence endpoint confirms the licence key kept
 /// in local settings. No key, a refusal, an error or no answer all leave the user unpaid; this
-/// service never makes or stores a key.
+/// service never makes or stores a key. It asks the API's own address whatever the settings
+/// hold: only upload follows the ApiBaseUrl setting.
 /// </summary>
 public class LicenseService : ILicenseService
 {
@@ -18,13 +19,21 @@ public class LicenseService : ILicenseService
     private const string VERIFY_ENDPOINT = "license/verify";
 
     private readonly ILocalSettingsService _localSettingsService;
-    private readonly ApiService _apiService;
+    private readonly Uri _apiAddress;
     private volatile bool _isPaidActive;
 
-    public LicenseService(ILocalSettingsService localSettingsService, ApiService apiService)
+    public LicenseService(ILocalSettingsService localSettingsService)
+        : this(localSettingsService, new Uri(ApiService.DEFAULT_BASE_URL))
+    {
+    }
+
+    /// <summary>
+    /// Only a test's own call points the check at another address.
+    /// </summary>
+    internal LicenseService(ILocalSettingsService localSettingsService, Uri apiAddress)
     {
         _localSettingsService = localSettingsService;
-        _apiService = apiService;
+        _apiAddress = apiAddress;
     }
 
     /// <summary>
@@ -48,7 +57,7 @@ public class LicenseService : ILicenseService
 
         try
         {
-            using var client = _apiService.CreateHttpClient();
+            using var client = new HttpClient { BaseAddress = _apiAddress };
             var json = JsonConvert.SerializeObject(new { key });
             using var content = new StringContent(json, Encoding.UTF8, "application/json");
             using var response = await client.PostAsync(VERIFY_ENDPOINT, content);
