@@ -30,8 +30,8 @@ namespace Mitalia.Pages;
 
 /// <summary>
 /// The content of one capture overlay: the frozen screen, dimmed outside the selection the user
-/// drags. Over a finished selection it lays a drawing canvas with the arrow tool, a floating
-/// toolbar (colour, brush size) and an action bar (Copy, Save, Pin, Upload, Text, Record).
+/// drags. Over a finished selection it lays a drawing canvas with the arrow tool (the mouse wheel
+/// over it goes to ToolbarViewModel) and an action bar (Copy, Save, Pin, Upload, Text, Record).
 /// </summary>
 public sealed partial class SnipLayout : UserControl
 {
@@ -39,9 +39,6 @@ public sealed partial class SnipLayout : UserControl
     private const double ButtonSize = 40;
     private const double BarPadding = 4;
     private const double SaveDropDownWidth = 28;
-    private const double SwatchSize = 32;
-    private const double SizeLabelHeight = 28;
-    private static readonly string[] Palette = { "Red", "Yellow", "Green", "Blue", "Black", "White" };
 
     /// <summary>
     /// Physical pixels per DIP on this overlay's monitor; the screenshot's pixel size divided by
@@ -70,9 +67,6 @@ public sealed partial class SnipLayout : UserControl
     private readonly IDrawingTool _tool;
     private readonly Microsoft.UI.Xaml.Shapes.Path _dim;
     private readonly Microsoft.UI.Xaml.Shapes.Rectangle _frame;
-    private TextBlock? _brushSizeLabel;
-    private readonly List<Button> _swatches = new();
-    private RecorderToolWindow? _toolbarWindow;
     private RecorderToolWindow? _actionBarWindow;
     private bool _barsVisible;
 
@@ -138,7 +132,7 @@ public sealed partial class SnipLayout : UserControl
 
         _toolbar.PropertyChanged += Toolbar_PropertyChanged;
         _videoRecord.PropertyChanged += VideoRecord_PropertyChanged;
-        // The view models are singletons; the bars go with the session.
+        // The view models are singletons; the action bar goes with the session.
         _window.Closed += (_, _) =>
         {
             _toolbar.PropertyChanged -= Toolbar_PropertyChanged;
@@ -158,12 +152,11 @@ public sealed partial class SnipLayout : UserControl
     }
 
     /// <summary>
-    /// Lifts the floating bars above the overlay again, e.g. after the overlay was activated.
+    /// Lifts the floating action bar above the overlay again, e.g. after the overlay was activated.
     /// </summary>
     public void ReassertFloatingBarsTopmost()
     {
         if (!_barsVisible) return;
-        _toolbarWindow?.BringToFront();
         _actionBarWindow?.BringToFront();
     }
 
@@ -183,7 +176,7 @@ public sealed partial class SnipLayout : UserControl
     }
 
     /// <summary>
-    /// Drops the selection with its drawing and hides the bars; the whole screen is dimmed again.
+    /// Drops the selection with its drawing and hides the action bar; the whole screen is dimmed again.
     /// </summary>
     public void ClearSelection()
     {
@@ -306,11 +299,7 @@ public sealed partial class SnipLayout : UserControl
     private void Toolbar_PropertyChanged(object? sender, PropertyChangedEventArgs e)
     {
         if (e.PropertyName == nameof(ToolbarViewModel.BrushSize))
-        {
             _tool.OnBrushSizeChanged(_toolbar.BrushSize);
-            if (_brushSizeLabel != null)
-                _brushSizeLabel.Text = _toolbar.BrushSize.ToString();
-        }
     }
 
     /// <summary>
@@ -321,60 +310,6 @@ public sealed partial class SnipLayout : UserControl
         var property = typeof(Microsoft.UI.Colors).GetProperty(name ?? string.Empty,
             BindingFlags.Public | BindingFlags.Static | BindingFlags.IgnoreCase);
         return property?.GetValue(null) is Color color ? color : Microsoft.UI.Colors.Red;
-    }
-
-    private void SelectColor(string name)
-    {
-        _toolbar.Color = name;
-        _tool.Color = ParseColor(name);
-        UpdateSwatches();
-    }
-
-    private void UpdateSwatches()
-    {
-        foreach (var swatch in _swatches)
-        {
-            bool selected = string.Equals((string)swatch.Tag, _toolbar.Color, StringComparison.OrdinalIgnoreCase);
-            swatch.BorderBrush = new SolidColorBrush(selected ? Microsoft.UI.Colors.White : Color.FromArgb(255, 90, 90, 90));
-        }
-    }
-
-    private UIElement BuildToolbar()
-    {
-        var panel = new StackPanel { Orientation = Orientation.Vertical, Padding = new Thickness(BarPadding) };
-        foreach (var name in Palette)
-        {
-            var swatch = new Button
-            {
-                Tag = name,
-                Width = SwatchSize,
-                Height = SwatchSize,
-                Padding = new Thickness(0),
-                CornerRadius = new CornerRadius(SwatchSize / 2),
-                BorderThickness = new Thickness(2),
-                Background = new SolidColorBrush(ParseColor(name)),
-            };
-            ToolTipService.SetToolTip(swatch, name);
-            swatch.Click += (_, _) => SelectColor(name);
-            _swatches.Add(swatch);
-            panel.Children.Add(swatch);
-        }
-
-        // The brush size; the mouse wheel over the drawing changes it.
-        _brushSizeLabel = new TextBlock
-        {
-            Text = _toolbar.BrushSize.ToString(),
-            Height = SizeLabelHeight,
-            HorizontalAlignment = HorizontalAlignment.Center,
-            TextAlignment = TextAlignment.Center,
-            Padding = new Thickness(0, 6, 0, 0),
-            Foreground = new SolidColorBrush(Microsoft.UI.Colors.White),
-        };
-        ToolTipService.SetToolTip(_brushSizeLabel, "Brush size (mouse wheel)");
-        panel.Children.Add(_brushSizeLabel);
-
-        UpdateSwatches();
-        return BarBorder(panel);
     }
 
     private static Border BarBorder(UIElement child)
@@ -461,7 +396,7 @@ public sealed partial class SnipLayout : UserControl
 
     /// <summary>
     /// Places the action bar under the selection's right edge (above it, or inside it, when the
-    /// screen ends) and the toolbar right of the selection (or left of it, or inside it).
+    /// screen ends).
     /// </summary>
     private void ShowBars()
     {
@@ -471,7 +406,6 @@ public sealed partial class SnipLayout : UserControl
         double screenHeight = _root.ActualHeight;
 
         CloseBars();
-        _swatches.Clear();
 
         var (actionContent, actionWidth) = BuildActionBar();
         double actionHeight = ButtonSize + BarPadding * 2 + 2;
@@ -483,19 +417,7 @@ public sealed partial class SnipLayout : UserControl
             actionTop = _selection.Bottom - BarGap - actionHeight;
         actionTop = Math.Clamp(actionTop, 0, Math.Max(0, screenHeight - actionHeight));
 
-        double toolbarWidth = SwatchSize + BarPadding * 2 + 2;
-        double toolbarHeight = Palette.Length * SwatchSize + SizeLabelHeight + BarPadding * 2 + 2;
-        double toolbarLeft = _selection.Right + BarGap;
-        if (toolbarLeft + toolbarWidth > screenWidth)
-            toolbarLeft = _selection.Left - BarGap - toolbarWidth;
-        if (toolbarLeft < 0)
-            toolbarLeft = _selection.Right - BarGap - toolbarWidth;
-        toolbarLeft = Math.Clamp(toolbarLeft, 0, Math.Max(0, screenWidth - toolbarWidth));
-        double toolbarTop = Math.Clamp(_selection.Top, 0, Math.Max(0, screenHeight - toolbarHeight));
-
-        // Both take clicks without taking activation, so Esc keeps reaching the overlay.
-        _toolbarWindow = new RecorderToolWindow { Content = BuildToolbar() };
-        _toolbarWindow.ShowFloating(host, toolbarLeft, toolbarTop, XamlRoot, toolbarWidth, toolbarHeight, makeHitTestOnly: true);
+        // It takes clicks without taking activation, so Esc keeps reaching the overlay.
         _actionBarWindow = new RecorderToolWindow { Content = actionContent };
         _actionBarWindow.ShowFloating(host, actionLeft, actionTop, XamlRoot, actionWidth, actionHeight, makeHitTestOnly: true);
         _barsVisible = true;
@@ -504,20 +426,15 @@ public sealed partial class SnipLayout : UserControl
     private void CloseBars()
     {
         _barsVisible = false;
-        foreach (var bar in new[] { _toolbarWindow, _actionBarWindow })
+        try
         {
-            try
-            {
-                bar?.Close();
-            }
-            catch
-            {
-                // Already gone with its owner.
-            }
+            _actionBarWindow?.Close();
         }
-        _toolbarWindow = null;
+        catch
+        {
+            // Already gone with its owner.
+        }
         _actionBarWindow = null;
-        _brushSizeLabel = null;
     }
 
     #endregion
@@ -738,7 +655,7 @@ public sealed partial class SnipLayout : UserControl
         ScreenRecordingStarted?.Invoke(this, EventArgs.Empty);
         await _videoRecord.StartAsync(_window, selection, scaleFactor);
 
-        // Nothing records (a missing prerequisite or a failure): the selection gets its bars back.
+        // Nothing records (a missing prerequisite or a failure): the selection gets its action bar back.
         if (!_videoRecord.IsRecording)
         {
             _interactionEnabled = true;
