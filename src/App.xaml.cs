@@ -102,6 +102,7 @@ public partial class App : Application
         GetService<IAutoSaveService>().InitializeAsync();
         GetService<ISaveHistoryService>().InitializeAsync();
         GetService<IVideoSaveService>().InitializeAsync();
+        GetService<IVideoQualityService>().InitializeAsync();
         GetService<ILicenseService>().InitializeAsync();
 
         UnhandledException += App_UnhandledException;
