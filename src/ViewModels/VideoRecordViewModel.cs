@@ -186,8 +186,19 @@ public class VideoRecordViewModel : INotifyPropertyChanged
         _finishing = false;
         _recordedTime.Restart();
         IsRecording = true;
+        window.Closed += Window_Closed;
 
         ShowRecordingBar(hostHandle, xamlRoot);
+    }
+
+    /// <summary>
+    /// The overlay closed while still recording (Alt+F4 ends its session): the recording ends as
+    /// Discard ends it, so the recorder is free for the next one.
+    /// </summary>
+    private async void Window_Closed(object sender, WindowEventArgs args)
+    {
+        if (sender == _window)
+            await DiscardAsync();
     }
 
     public Task<IReadOnlyList<AudioDeviceInfo>> GetMicrophonesAsync() => _audioDevices.GetMicrophonesAsync();
