@@ -8,11 +8,17 @@ namespace ScreenRecorderLib;
 /// <summary>
 /// A recording session. Record starts it, Pause and Resume switch it between recording and
 /// paused, and Stop finishes it by writing the output file and raising OnRecordingComplete, or
-/// OnRecordingFailed with the error when the file cannot be written. Each change of state raises
-/// OnStatusChanged.
+/// OnRecordingFailed with the error when the file cannot be written.
 /// </summary>
 public sealed class Recorder : IDisposable
 {
+    private enum RecorderStatus
+    {
+        Idle,
+        Recording,
+        Paused,
+    }
+
     private readonly RecorderOptions _options;
     private string? _outputPath;
     private RecorderStatus _status = RecorderStatus.Idle;
@@ -20,8 +26,6 @@ public sealed class Recorder : IDisposable
     public event EventHandler<RecordingCompleteEventArgs>? OnRecordingComplete;
 
     public event EventHandler<RecordingFailedEventArgs>? OnRecordingFailed;
-
-    public event EventHandler<RecordingStatusEventArgs>? OnStatusChanged;
 
     private Recorder(RecorderOptions options)
     {
@@ -47,14 +51,14 @@ public sealed class Recorder : IDisposable
         }
 
         _outputPath = path;
-        SetStatus(RecorderStatus.Recording);
+        _status = RecorderStatus.Recording;
     }
 
     public void Pause()
     {
         if (_status == RecorderStatus.Recording)
         {
-            SetStatus(RecorderStatus.Paused);
+            _status = RecorderStatus.Paused;
         }
     }
 
@@ -62,7 +66,7 @@ public sealed class Recorder : IDisposable
     {
         if (_status == RecorderStatus.Paused)
         {
-            SetStatus(RecorderStatus.Recording);
+            _status = RecorderStatus.Recording;
         }
     }
 
@@ -77,7 +81,7 @@ public sealed class Recorder : IDisposable
             return;
         }
 
-        SetStatus(RecorderStatus.Finishing);
+        _status = RecorderStatus.Idle;
         var path = _outputPath!;
         _outputPath = null;
         try
@@ -86,13 +90,11 @@ public sealed class Recorder : IDisposable
         }
         catch (Exception ex) when (ex is IOException or UnauthorizedAccessException or ArgumentException or NotSupportedException)
         {
-            SetStatus(RecorderStatus.Idle);
-            OnRecordingFailed?.Invoke(this, new RecordingFailedEventArgs(ex.Message, path));
+            OnRecordingFailed?.Invoke(this, new RecordingFailedEventArgs(ex.Message));
             return;
         }
 
-        SetStatus(RecorderStatus.Idle);
-        OnRecordingComplete?.Invoke(this, new RecordingCompleteEventArgs(path));
+        OnRecordingComplete?.Invoke(this, new RecordingCompleteEventArgs());
     }
 
     /// <summary>
@@ -108,47 +110,17 @@ public sealed class Recorder : IDisposable
         _outputPath = null;
         _status = RecorderStatus.Idle;
     }
-
-    private void SetStatus(RecorderStatus status)
-    {
-        _status = status;
-        OnStatusChanged?.Invoke(this, new RecordingStatusEventArgs(status));
-    }
-}
-
-public enum RecorderStatus
-{
-    Idle,
-    Recording,
-    Paused,
-    Finishing,
-}
-
-public sealed class RecordingStatusEventArgs : EventArgs
-{
-    public RecordingStatusEventArgs(RecorderStatus status) => Status = status;
-
-    public RecorderStatus Status { get; }
 }
 
 public sealed class RecordingCompleteEventArgs : EventArgs
 {
-    public RecordingCompleteEventArgs(string filePath) => FilePath = filePath;
-
-    public string FilePath { get; }
 }
 
 public sealed class RecordingFailedEventArgs : EventArgs
 {
-    public RecordingFailedEventArgs(string error, string filePath)
-    {
-        Error = error;
-        FilePath = filePath;
-    }
+    public RecordingFailedEventArgs(string error) => Error = error;
 
     public string Error { get; }
-
-    public string FilePath { get; }
 }
 
 /// <summary>
@@ -386,21 +358,12 @@ public enum StretchMode
 /// </summary>
 public sealed class ScreenRect
 {
+    private readonly double _left, _top, _width, _height;
+
     public ScreenRect(double left, double top, double width, double height)
     {
-        Left = left;
-        Top = top;
-        Width = width;
-        Height = height;
+        (_left, _top, _width, _height) = (left, top, width, height);
     }
-
-    public double Left { get; }
-
-    public double Top { get; }
-
-    public double Width { get; }
-
-    public double Height { get; }
 }
 
 /// <summary>
@@ -408,15 +371,9 @@ public sealed class ScreenRect
 /// </summary>
 public sealed class ScreenPoint
 {
-    public ScreenPoint(double left, double top)
-    {
-        Left = left;
-        Top = top;
-    }
+    private readonly double _left, _top;
 
-    public double Left { get; }
-
-    public double Top { get; }
+    public ScreenPoint(double left, double top) => (_left, _top) = (left, top);
 }
 
 /// <summary>
@@ -424,15 +381,9 @@ public sealed class ScreenPoint
 /// </summary>
 public sealed class ScreenSize
 {
-    public ScreenSize(double width, double height)
-    {
-        Width = width;
-        Height = height;
-    }
+    private readonly double _width, _height;
 
-    public double Width { get; }
-
-    public double Height { get; }
+    public ScreenSize(double width, double height) => (_width, _height) = (width, height);
 }
 
 /// <summary>
@@ -459,9 +410,9 @@ public sealed class DisplayRecordingSource : RecordingSourceBase
 {
     public const string MainMonitor = "MainMonitor";
 
-    public DisplayRecordingSource(string deviceName) => DeviceName = deviceName;
+    private readonly string _deviceName;
 
-    public string DeviceName { get; }
+    public DisplayRecordingSource(string deviceName) => _deviceName = deviceName;
 }
 
 public sealed class OverLayOptions

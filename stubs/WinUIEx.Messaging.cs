@@ -10,12 +10,11 @@ namespace WinUIEx.Messaging;
 /// </summary>
 public readonly struct Message
 {
-    internal Message(nint hwnd, uint messageId, nuint wParam, nint lParam)
+    internal Message(nint hwnd, uint messageId, nuint wParam)
     {
         Hwnd = hwnd;
         MessageId = messageId;
         WParam = wParam;
-        LParam = lParam;
     }
 
     public nint Hwnd { get; }
@@ -23,8 +22,6 @@ public readonly struct Message
     public uint MessageId { get; }
 
     public nuint WParam { get; }
-
-    public nint LParam { get; }
 }
 
 /// <summary>
@@ -98,7 +95,7 @@ public sealed class WindowMessageMonitor : IDisposable
         var handler = WindowMessageReceived;
         if (handler != null)
         {
-            var args = new WindowMessageEventArgs(new Message(hWnd, uMsg, wParam, lParam));
+            var args = new WindowMessageEventArgs(new Message(hWnd, uMsg, wParam));
             handler(this, args);
             if (args.Handled)
             {

@@ -32,12 +32,4 @@ public class FileService : IFileService
         var fileContent = JsonConvert.SerializeObject(content, Formatting.Indented);
         File.WriteAllText(Path.Combine(folderPath, fileName), fileContent, Encoding.UTF8);
     }
-
-    public void Delete(string folderPath, string fileName)
-    {
-        if (fileName != null && File.Exists(Path.Combine(folderPath, fileName)))
-        {
-            File.Delete(Path.Combine(folderPath, fileName));
-        }
-    }
 }

@@ -5,6 +5,4 @@ public interface IFileService
     T? Read<T>(string folderPath, string fileName);
 
     void Save<T>(string folderPath, string fileName, T content);
-
-    void Delete(string folderPath, string fileName);
 }
