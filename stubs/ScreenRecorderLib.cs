@@ -118,7 +118,7 @@ public sealed class RecordingCompleteEventArgs : EventArgs
 
 public sealed class RecordingFailedEventArgs : EventArgs
 {
-    public RecordingFailedEventArgs(string error) => Error = error;
+    internal RecordingFailedEventArgs(string error) => Error = error;
 
     public string Error { get; }
 }
@@ -181,7 +181,7 @@ public enum AudioDeviceSource
 /// </summary>
 public sealed class AudioDevice
 {
-    public AudioDevice(string deviceName, string friendlyName)
+    internal AudioDevice(string deviceName, string friendlyName)
     {
         DeviceName = deviceName;
         FriendlyName = friendlyName;
