@@ -121,7 +121,7 @@ public class VideoRecordViewModel : INotifyPropertyChanged
     /// <summary>
     /// Starts recording selectionInDips of window's monitor. A missing Media Foundation or VC
     /// runtime is explained in a dialog with its download link; any other failure goes to
-    /// analytics. Either way nothing records, and SnipLayout gives the selection its bars back.
+    /// analytics. Either way nothing records, and SnipLayout gives the selection its action bar back.
     /// </summary>
     public async Task StartAsync(CaptureWindow window, Rect selectionInDips, double scaleFactor)
     {
