@@ -44,6 +44,7 @@ public sealed partial class CameraPreviewWindow : RecorderToolWindow
     private SoftwareBitmapSource? _bitmapSource;
     private bool _isPreviewing;
     private bool _frameProcessing;
+    private bool _closed;
 
     protected override bool ExcludeFromScreenCapture => false;
 
@@ -109,6 +110,7 @@ public sealed partial class CameraPreviewWindow : RecorderToolWindow
 
     public async Task CloseFloatingAsync()
     {
+        _closed = true;
         await StopPreviewAsync();
         // The preview is stopped before Close so the camera is released while the window still
         // exists.
@@ -119,6 +121,7 @@ public sealed partial class CameraPreviewWindow : RecorderToolWindow
     {
         // The flag is cleared before teardown so queued frame callbacks skip the source that is
         // being released.
+        _closed = true;
         _isPreviewing = false;
         StopPreviewSync();
         base.Close();
@@ -225,6 +228,13 @@ public sealed partial class CameraPreviewWindow : RecorderToolWindow
         catch (Exception)
         {
             ShowPlaceholder("Camera error");
+        }
+        finally
+        {
+            // Closed while the camera was starting: the stop found nothing yet, so what this
+            // start created is released here.
+            if (_closed)
+                StopPreviewSync();
         }
     }
 
@@ -454,7 +464,7 @@ public sealed partial class CameraPreviewWindow : RecorderToolWindow
             var now = DateTime.UtcNow;
             // A move is sent only if at least 32 ms have passed and the size has changed. Moves
             // that fall inside the window are dropped, not queued, so the size can lag behind the
-            // cursor. The snap on release settles the final size.
+            // cursor. The release applies the size at the cursor and settles the final size.
             if ((now - _lastResizeTime).TotalMilliseconds >= ResizeThrottleMs &&
                 newSize != _lastResizeSize)
             {
@@ -555,7 +565,10 @@ public sealed partial class CameraPreviewWindow : RecorderToolWindow
 
         if (_isResizing)
         {
-            // Final snap when releasing - ensure exact square at final position
+            // The throttle may have dropped the last moves, so the size at the cursor is applied
+            // first; then the final snap ensures an exact square at the final position.
+            _lastResizeTime = DateTime.MinValue;
+            RootGrid_PointerMoved(sender, e);
             if (GetWindowRect(hwnd, out var rect))
             {
                 var finalWidth = rect.Right - rect.Left;

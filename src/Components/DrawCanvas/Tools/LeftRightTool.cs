@@ -57,11 +57,12 @@ namespace Mitalia.Components.DrawCanvas.Tools
             if (e.Pointer.PointerDeviceType == PointerDeviceType.Mouse)
             {
                 PointerPoint point = e.GetCurrentPoint(drawCanvas);
-                bool IsLeftMouseButton = point.Properties.IsLeftButtonPressed;
-                bool IsRightMouseButton = point.Properties.IsRightButtonPressed;
+                // At a release no button is held any more, so the button just released counts.
+                bool IsLeftMouseButton = point.Properties.IsLeftButtonPressed || point.Properties.PointerUpdateKind == PointerUpdateKind.LeftButtonReleased;
+                bool IsRightMouseButton = point.Properties.IsRightButtonPressed || point.Properties.PointerUpdateKind == PointerUpdateKind.RightButtonReleased;
 
-                // Routing uses the buttons held at the moment of this event, and when both are
-                // held the left tool takes it and the right tool gets nothing.
+                // Routing uses the buttons held (or just released) at this event, and when both
+                // count the left tool takes it and the right tool gets nothing.
                 if (IsLeftMouseButton)
                 {
                     action(Left, e, drawCanvas);
