@@ -23,15 +23,20 @@ namespace Mitalia.Helpers
         {
             clipRect.Intersect(new Rect(0, 0, canvas.Width, canvas.Height));
 
+            // The whole canvas is rendered at one pixel a unit, and the clip is cut out of it row
+            // by row, four bytes a pixel.
             var renderTargetBitmap = new RenderTargetBitmap();
-            await renderTargetBitmap.RenderAsync(canvas, (int)clipRect.Width, (int)clipRect.Height);
+            await renderTargetBitmap.RenderAsync(canvas, (int)canvas.Width, (int)canvas.Height);
 
             var pixels = (await renderTargetBitmap.GetPixelsAsync()).ToArray();
 
-            var writeableBitmap = new WriteableBitmap((int)clipRect.Width * 2, (int)clipRect.Height * 2);
+            var writeableBitmap = new WriteableBitmap((int)clipRect.Width, (int)clipRect.Height);
             using (var stream = writeableBitmap.PixelBuffer.AsStream())
             {
-                await stream.WriteAsync(pixels, 0, pixels.Length);
+                for (var row = 0; row < (int)clipRect.Height; row++)
+                {
+                    await stream.WriteAsync(pixels, (((int)clipRect.Y + row) * renderTargetBitmap.PixelWidth + (int)clipRect.X) * 4, (int)clipRect.Width * 4);
+                }
             }
 
             return writeableBitmap;
@@ -48,7 +53,7 @@ namespace Mitalia.Helpers
 
             var pixels = await renderTargetBitmap.GetPixelsAsync();
 
-            var ms = new InMemoryRandomAccessStream();
+            using var ms = new InMemoryRandomAccessStream();
             var encoder = await BitmapEncoder.CreateAsync(encoderId, ms);
 
             // Use calculated canvas width and height for scaling
@@ -152,7 +157,7 @@ namespace Mitalia.Helpers
             // units wide gives 1.5, and a rect at X=100 then starts at pixel 150.
             scaleFactor = renderTargetBitmap.PixelWidth / canvas.ActualWidth;
 
-            var ms = new InMemoryRandomAccessStream();
+            using var ms = new InMemoryRandomAccessStream();
             var encoder = await BitmapEncoder.CreateAsync(encoderId, ms);
 
             // The rect is in layout units, so it is converted to whole pixels. Negative origins

@@ -61,7 +61,7 @@ namespace Mitalia.Helpers
                 // left its position.
                 sourceStream.Position = 0;
                 // Create an InMemoryRandomAccessStream
-                var image = new InMemoryRandomAccessStream();
+                using var image = new InMemoryRandomAccessStream();
                 await RandomAccessStream.CopyAsync(sourceStream.AsInputStream(), image);
                 // BitmapDecoder reads from the current position, which is at the end right after
                 // the copy.
@@ -74,12 +74,12 @@ namespace Mitalia.Helpers
 
                 // Get the pixel data
                 var provider = await bitmapDecoder.GetPixelDataAsync();
-                // The decoder's native pixel format is kept and passed straight to the encoder, so
-                // no format conversion takes place.
+                // The decoder's native pixel format and alpha mode are kept and passed straight to
+                // the encoder, so no format conversion takes place.
                 var pixelData = provider.DetachPixelData();
 
                 // Create an InMemoryRandomAccessStream for the encoded image
-                var outputStream = new InMemoryRandomAccessStream();
+                using var outputStream = new InMemoryRandomAccessStream();
 
                 // Create a BitmapEncoder for the requested format
                 var encoder = await BitmapEncoder.CreateAsync(encoderId, outputStream);
@@ -87,7 +87,7 @@ namespace Mitalia.Helpers
                 // Set the pixel data on the BitmapEncoder
                 encoder.SetPixelData(
                     bitmapDecoder.BitmapPixelFormat,
-                    BitmapAlphaMode.Ignore,
+                    bitmapDecoder.BitmapAlphaMode,
                     bitmapDecoder.PixelWidth,
                     bitmapDecoder.PixelHeight,
                     bitmapDecoder.DpiX,

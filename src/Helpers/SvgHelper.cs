@@ -36,8 +36,9 @@ namespace Mitalia.Helpers
       svgImageSource.SetSourceAsync(stream).AsTask().ContinueWith((task) =>
       {
         // On a failed or faulted load the control keeps its previous Source.
-        if (task.Status == System.Threading.Tasks.TaskStatus.RanToCompletion)
+        if (task.Status == System.Threading.Tasks.TaskStatus.RanToCompletion && task.Result == SvgImageSourceLoadStatus.Success)
           imageControl.Source = svgImageSource;
+        stream.Dispose();
       }, System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
     }
   }

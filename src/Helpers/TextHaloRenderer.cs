@@ -97,8 +97,9 @@ namespace Mitalia.Helpers
                 };
 
                 // Shifts the geometry by the margin so strokes and blur never touch the surface
-                // edge.
-                var offset = new System.Numerics.Vector2((float)margin, (float)margin);
+                // edge, and right by a negative layout left so text wider than its layout width
+                // stays inside the surface.
+                var offset = new System.Numerics.Vector2((float)(margin - Math.Min(0, bounds.X)), (float)margin);
 
                 using (var ds = source.CreateDrawingSession(Colors.Transparent))
                 {
