@@ -45,6 +45,9 @@ namespace Mitalia.Services
 
         private List<KeyValuePair<ScreenShotEvent, object>> forSending = new List<KeyValuePair<ScreenShotEvent, object>>();
         private List<KeyValuePair<string, object>> forSendingCustom = new List<KeyValuePair<string, object>>();
+        // Flushes and failed sends run on the UI thread and on the timer's pool thread alike, so
+        // both queues are read and changed only under this lock.
+        private readonly object queueLock = new object();
 
         public GoogleAnalyticsService()
         {
@@ -60,11 +63,18 @@ namespace Mitalia.Services
         {
             // Walks from the end so RemoveAt never shifts items not yet visited. Each item is
             // removed before it is sent, and a failed send queues it again. The loop stops at the
-            // first failure and leaves the rest for the next tick.
+            // first failure and leaves the rest for the next tick. Another flush may run at the
+            // same time and shrink the queue, so an index past its end is skipped.
             for (int i = forSending.Count - 1; i >= 0; i--)
             {
-                var data = forSending[i];
-                forSending.RemoveAt(i);
+                KeyValuePair<ScreenShotEvent, object> data;
+                lock (queueLock)
+                {
+                    if (i >= forSending.Count)
+                        continue;
+                    data = forSending[i];
+                    forSending.RemoveAt(i);
+                }
                 var result = await sendAnalytics(data.Key.ToString(), data.Value);
                 if (!result)
                 {
@@ -73,8 +83,14 @@ namespace Mitalia.Services
             }
             for (int i = forSendingCustom.Count - 1; i >= 0; i--)
             {
-                var data = forSendingCustom[i];
-                forSendingCustom.RemoveAt(i);
+                KeyValuePair<string, object> data;
+                lock (queueLock)
+                {
+                    if (i >= forSendingCustom.Count)
+                        continue;
+                    data = forSendingCustom[i];
+                    forSendingCustom.RemoveAt(i);
+                }
                 var result = await sendAnalytics(data.Key, data.Value);
                 if (!result)
                 {
@@ -230,11 +246,13 @@ namespace Mitalia.Services
                     // Names that parse as a ScreenShotEvent, ignoring case, go to the enum queue.
                     // Others, such as "ScreenRecorded" or survey names, go to the string queue.
                     ScreenShotEvent eventNameEnum = (ScreenShotEvent)Enum.Parse(typeof(ScreenShotEvent), eventName, true);
-                    forSending.Add(new KeyValuePair<ScreenShotEvent, object>(eventNameEnum, parameters));
+                    lock (queueLock)
+                        forSending.Add(new KeyValuePair<ScreenShotEvent, object>(eventNameEnum, parameters));
                 }
                 catch
                 {
-                    forSendingCustom.Add(new KeyValuePair<string, object>(eventName, parameters));
+                    lock (queueLock)
+                        forSendingCustom.Add(new KeyValuePair<string, object>(eventName, parameters));
                 }
                 return false;
             }

@@ -268,6 +268,10 @@ internal class H264TranscodingVideoRecorderService : IVideoRecorderService, IDis
                 _outputPath = System.IO.Path.Combine(fallbackDir, $"mitalia_{DateTime.Now:yyyyMMdd_HHmmss}.mp4");
             }
         }
+        // A recorder that failed during the last recording was never stopped, so it is released
+        // before it is replaced.
+        if (_recorder != null)
+            CleanupRecorder();
         // The completion and failure handlers are stored in fields so that CleanupRecorder can
         // detach exactly these instances.
         _recorder = Recorder.CreateRecorder(options);
@@ -674,7 +678,7 @@ internal class H264TranscodingVideoRecorderService : IVideoRecorderService, IDis
     {
         return new MouseOptions
         {
-            IsMouseClicksDetected = false,
+            IsMouseClicksDetected = _isMouseHighlightEnabled,
             IsMousePointerEnabled = true
         };
     }
@@ -751,7 +755,7 @@ internal class H264TranscodingVideoRecorderService : IVideoRecorderService, IDis
     private static extern int GetSystemMetrics(int nIndex);
 
     [DllImport("kernel32.dll")]
-    private static extern bool SetProcessWorkingSetSize(IntPtr process, int minimumWorkingSetSize, int maximumWorkingSetSize);
+    private static extern bool SetProcessWorkingSetSize(IntPtr process, nint minimumWorkingSetSize, nint maximumWorkingSetSize);
 
     private const int SM_XVIRTUALSCREEN = 76;
     private const int SM_YVIRTUALSCREEN = 77;

@@ -45,7 +45,10 @@ namespace Mitalia.Services
                 // Create device input node using the default media device
                 var devNodeResult = await _audioGraph.CreateDeviceInputNodeAsync(MediaCategory.Media);
                 if (devNodeResult.Status != AudioDeviceNodeCreationStatus.Success)
+                {
+                    await CleanupAsync();
                     return false;
+                }
 
                 _deviceInputNode = devNodeResult.DeviceInputNode;
 
@@ -53,6 +56,7 @@ namespace Mitalia.Services
             }
             catch (Exception)
             {
+                await CleanupAsync();
                 return false;
             }
         }
@@ -78,7 +82,10 @@ namespace Mitalia.Services
                 // Create file output node
                 var fileOutputResult = await _audioGraph.CreateFileOutputNodeAsync(_tempAudioFile, profile);
                 if (fileOutputResult.Status != AudioFileNodeCreationStatus.Success)
+                {
+                    await CleanupAsync();
                     return false;
+                }
 
                 _fileOutputNode = fileOutputResult.FileOutputNode;
 

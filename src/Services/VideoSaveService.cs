@@ -24,9 +24,9 @@ public class VideoSaveService : IVideoSaveService
     {
         if (init) return;
         init = true;
-        string defaultSavePath = await GetDefaultPicturesFolderPathAsync();
         string? currentValue = App.GetService<ILocalSettingsService>().ReadSetting<string>("VideoSaveLocation");
-        currentValue ??= defaultSavePath;
+        // The picker is shown only while no location is stored.
+        currentValue ??= await GetDefaultPicturesFolderPathAsync();
         SaveLocationPath = currentValue;
 
         string? fileNameFormatValue = App.GetService<ILocalSettingsService>().ReadSetting<string>("VideoFileNameFormat");
@@ -34,7 +34,7 @@ public class VideoSaveService : IVideoSaveService
         fileNameFormatValue ??= "mitalia_${datetime}";
         ImageFileNameFormat = fileNameFormatValue;
         var includeCursor = App.GetService<ILocalSettingsService>().ReadSetting<bool>("VideoIncludeCursor");
-        if (includeCursor == default) includeCursor = true;
+        if (!App.GetService<ILocalSettingsService>().HasKey("VideoIncludeCursor")) includeCursor = true;
         IncludeCursor = includeCursor;
         var profileName = App.GetService<ILocalSettingsService>().ReadSetting<string>("EncodingProfile");
         // Stored names contain spaces, which are stripped before parsing. For example, "Standard
@@ -85,7 +85,7 @@ public class VideoSaveService : IVideoSaveService
 
     /// <summary>
     /// Shows a folder picker that starts in Pictures and creates the app folder inside the chosen
-    /// folder.
+    /// folder. When the picker is cancelled, the app folder in Pictures is used.
     /// </summary>
     static async Task<string> GetDefaultPicturesFolderPathAsync()
     {
@@ -93,6 +93,9 @@ public class VideoSaveService : IVideoSaveService
         {
             SuggestedStartLocation = PickerLocationId.PicturesLibrary
         };
+        // A desktop app's picker needs an owner window and at least one file type.
+        WinRT.Interop.InitializeWithWindow.Initialize(folderPicker, GetActiveWindow());
+        folderPicker.FileTypeFilter.Add("*");
 
         StorageFolder folder = await folderPicker.PickSingleFolderAsync();
         if (folder != null)
@@ -109,8 +112,11 @@ public class VideoSaveService : IVideoSaveService
             // the new app folder.
             App.GetService<ILocalSettingsService>().SaveSetting("VideoSaveLocation", currentValue ?? appFolder);
         }
-        return App.GetService<ILocalSettingsService>().ReadSetting<string>("VideoSaveLocation") ?? await GetDefaultPicturesFolderPathAsync();
+        return App.GetService<ILocalSettingsService>().ReadSetting<string>("VideoSaveLocation") ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), App.GetService<IFileNameService>().AppFolderName);
     }
+
+    [System.Runtime.InteropServices.DllImport("user32.dll")]
+    private static extern IntPtr GetActiveWindow();
 
     public string SaveLocationPath
     {
@@ -240,7 +246,7 @@ public class VideoSaveService : IVideoSaveService
                 Height = VideoRecordingOptions.EncoderOptions.EncodingHeight,
                 Width = VideoRecordingOptions.EncoderOptions.EncodingWidth,
                 IsFragmented = VideoRecordingOptions.EncoderOptions.IsFragmented,
-                VideoSubType = VideoRecordingOptions.EncoderOptions.VideoCodec is VideoCodec.H264 ? VideoRecordingOptions.VideoSubType is VideoCodec.HEVC ? VideoFormat.HEVC : VideoFormat.H264 : VideoRecordingOptions.VideoSubType is VideoCodec.H265 ? VideoFormat._H265 : VideoFormat.MPEG4_Asp
+                VideoSubType = VideoRecordingOptions.EncoderOptions.VideoCodec is VideoCodec.H264 ? VideoFormat.H264 : VideoRecordingOptions.EncoderOptions.VideoCodec is VideoCodec.HEVC ? VideoFormat.HEVC : VideoRecordingOptions.EncoderOptions.VideoCodec is VideoCodec.H265 ? VideoFormat._H265 : VideoFormat.MPEG4_Asp
             }, key2: "EncodingProfile", value2: "Custom");
     }
 
