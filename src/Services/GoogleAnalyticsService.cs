@@ -67,14 +67,8 @@ namespace Mitalia.Services
             // same time and shrink the queue, so an index past its end is skipped.
             for (int i = forSending.Count - 1; i >= 0; i--)
             {
-                KeyValuePair<ScreenShotEvent, object> data;
-                lock (queueLock)
-                {
-                    if (i >= forSending.Count)
-                        continue;
-                    data = forSending[i];
-                    forSending.RemoveAt(i);
-                }
+                if (!TryTake(forSending, i, out var data))
+                    continue;
                 var result = await sendAnalytics(data.Key.ToString(), data.Value);
                 if (!result)
                 {
@@ -83,19 +77,32 @@ namespace Mitalia.Services
             }
             for (int i = forSendingCustom.Count - 1; i >= 0; i--)
             {
-                KeyValuePair<string, object> data;
-                lock (queueLock)
-                {
-                    if (i >= forSendingCustom.Count)
-                        continue;
-                    data = forSendingCustom[i];
-                    forSendingCustom.RemoveAt(i);
-                }
+                if (!TryTake(forSendingCustom, i, out var data))
+                    continue;
                 var result = await sendAnalytics(data.Key, data.Value);
                 if (!result)
                 {
                     break;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Removes and returns the item at index under the lock; false when a parallel flush has
+        /// already shrunk the queue past it.
+        /// </summary>
+        private bool TryTake<T>(List<T> queue, int index, out T item)
+        {
+            lock (queueLock)
+            {
+                if (index >= queue.Count)
+                {
+                    item = default!;
+                    return false;
+                }
+                item = queue[index];
+                queue.RemoveAt(index);
+                return true;
             }
         }
 
