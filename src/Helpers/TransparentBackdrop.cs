@@ -112,24 +112,24 @@ public class TransparentBackdrop : CompositionBrushBackdrop
 
         // A 1×1 region placed off-screen. Blur-behind is enabled but blurs no visible pixels, so
         // the client area shows through unblurred.
-        var monitorRegion = CreateRectRgn(-2, -2, -1, -1);
+        var blurRegion = CreateRectRgn(-2, -2, -1, -1);
         try
         {
             DWM_BLURBEHIND blurBehind = new()
             {
                 dwFlags = DWM_BB_ENABLE | DWM_BB_BLURREGION,
                 fEnable = true,
-                hRgnBlur = monitorRegion
+                hRgnBlur = blurRegion
             };
 
             DwmEnableBlurBehindWindow(windowHandle, ref blurBehind);
         }
         finally
         {
-            if (monitorRegion != nint.Zero)
+            if (blurRegion != nint.Zero)
             {
                 // DWM does not keep the region handle after the call, so it is deleted at once.
-                DeleteObject(monitorRegion);
+                DeleteObject(blurRegion);
             }
         }
     }

@@ -202,7 +202,7 @@ namespace Mitalia.Services
                             var bmpData = fullScreenBitmap.LockBits(rectAll, System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
                             try
                             {
-                                int width = bounds.Width * 4;
+                                int rowBytes = bounds.Width * 4;
                                 var pixelBytes = new byte[bounds.Width * bounds.Height * 4];
 
                                 unsafe
@@ -211,7 +211,7 @@ namespace Mitalia.Services
                                     fixed (byte* dest = pixelBytes)
                                     {
                                         // If stride matches width, do a single block copy
-                                        if (Math.Abs(bmpData.Stride) == width)
+                                        if (Math.Abs(bmpData.Stride) == rowBytes)
                                         {
                                             Buffer.MemoryCopy(src, dest, pixelBytes.Length, pixelBytes.Length);
                                         }
@@ -220,8 +220,8 @@ namespace Mitalia.Services
                                             for (int y = 0; y < bounds.Height; y++)
                                             {
                                                 byte* srcRow = src + (y * Math.Abs(bmpData.Stride));
-                                                byte* dstRow = dest + (y * width);
-                                                Buffer.MemoryCopy(srcRow, dstRow, width, width);
+                                                byte* dstRow = dest + (y * rowBytes);
+                                                Buffer.MemoryCopy(srcRow, dstRow, rowBytes, rowBytes);
                                             }
                                         }
                                     }

@@ -32,7 +32,7 @@ public class VideoSaveService : IVideoSaveService
         string? fileNameFormatValue = App.GetService<ILocalSettingsService>().ReadSetting<string>("VideoFileNameFormat");
         // This default file name format is used when no VideoFileNameFormat is stored.
         fileNameFormatValue ??= "mitalia_${datetime}";
-        ImageFileNameFormat = fileNameFormatValue;
+        FileNameFormat = fileNameFormatValue;
         var includeCursor = App.GetService<ILocalSettingsService>().ReadSetting<bool>("VideoIncludeCursor");
         if (!App.GetService<ILocalSettingsService>().HasKey("VideoIncludeCursor")) includeCursor = true;
         IncludeCursor = includeCursor;
@@ -123,7 +123,7 @@ public class VideoSaveService : IVideoSaveService
         get; private set;
     } = "";
 
-    public string ImageFileNameFormat { get; private set; } = "datetime";
+    public string FileNameFormat { get; private set; } = "datetime";
     public bool IncludeCursor { get; private set; } = true;
 
     /// <summary>
@@ -175,7 +175,7 @@ public class VideoSaveService : IVideoSaveService
 
     public bool SetFileNameFormat(string format)
     {
-        ImageFileNameFormat = format;
+        FileNameFormat = format;
         App.GetService<ILocalSettingsService>().SaveSetting("VideoFileNameFormat", format);
         return true;
     }

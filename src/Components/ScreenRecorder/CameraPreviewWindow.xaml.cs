@@ -400,7 +400,7 @@ public sealed partial class CameraPreviewWindow : RecorderToolWindow
             var totalDy = cursorScreen.Y - _resizeStartCursorScreen.Y;
 
             // Start from the larger starting dimension for uniform square enforcement
-            var delta = (int)Math.Max(_resizeStartWidth, _resizeStartHeight);
+            var startSize = (int)Math.Max(_resizeStartWidth, _resizeStartHeight);
 
             // For corner resizes, use both dx and dy to determine the new size
             int sizeDelta = 0;
@@ -441,7 +441,7 @@ public sealed partial class CameraPreviewWindow : RecorderToolWindow
             // to 120–800 physical pixels, so the window stays square. Example: a 150x140 window
             // dragged from BottomRight by (+30, +10) gives 150 + max(30, 10) = 180. Dragging from
             // TopLeft by (+200, +200) gives 150 - 200 = -50, which clamps to 120.
-            var newSize = Math.Clamp((int)(delta + sizeDelta), (int)MinSize, (int)MaxSize);
+            var newSize = Math.Clamp(startSize + sizeDelta, (int)MinSize, (int)MaxSize);
 
             // Calculate position adjustment for top/left edge resizes
             var newX = (int)_resizeStartX;
@@ -452,11 +452,11 @@ public sealed partial class CameraPreviewWindow : RecorderToolWindow
                 // size, so the right edge stays put. Example: start X 500, size 150, new size 180
                 // gives 500 + (150 - 180) = 470. This runs after the clamp, so the anchored edge
                 // holds even at the size limits.
-                newX = (int)_resizeStartX + (int)(delta - newSize);
+                newX = (int)_resizeStartX + (startSize - newSize);
             }
             if (adjustY)
             {
-                newY = (int)_resizeStartY + (int)(delta - newSize);
+                newY = (int)_resizeStartY + (startSize - newSize);
             }
 
             // Throttle: only call SetWindowPos at max once per 32ms (~30 FPS)

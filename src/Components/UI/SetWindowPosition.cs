@@ -20,14 +20,14 @@ namespace Mitalia.Components.UI
         /// </summary>
         public static void CenterWindowOnScreen(nint hWnd)
         {
-            var windowHandle = Win32Interop.GetWindowIdFromWindow(hWnd);
-            var appWindow = AppWindow.GetFromWindowId(windowHandle);
+            var windowId = Win32Interop.GetWindowIdFromWindow(hWnd);
+            var appWindow = AppWindow.GetFromWindowId(windowId);
 
             if (appWindow is not null)
             {
                 // Nearest means a window lying off every display still gets the closest display's
                 // area, not null.
-                var displayArea = DisplayArea.GetFromWindowId(windowHandle, DisplayAreaFallback.Nearest);
+                var displayArea = DisplayArea.GetFromWindowId(windowId, DisplayAreaFallback.Nearest);
                 if (displayArea is not null)
                 {
                     var position = appWindow.Position;
@@ -44,12 +44,12 @@ namespace Mitalia.Components.UI
 
         public static void PositionWindowBottomRight(nint hWnd)
         {
-            var windowHandle = Win32Interop.GetWindowIdFromWindow(hWnd);
-            var appWindow = AppWindow.GetFromWindowId(windowHandle);
+            var windowId = Win32Interop.GetWindowIdFromWindow(hWnd);
+            var appWindow = AppWindow.GetFromWindowId(windowId);
 
             if (appWindow is not null)
             {
-                var displayArea = DisplayArea.GetFromWindowId(windowHandle, DisplayAreaFallback.Nearest);
+                var displayArea = DisplayArea.GetFromWindowId(windowId, DisplayAreaFallback.Nearest);
                 if (displayArea is not null)
                 {
                     var position = appWindow.Position;

@@ -19,11 +19,11 @@ internal class CropImage
         await src.RenderAsync(image);
         var srcPixelBuffer = await src.GetPixelsAsync();
 
-        using var stream1 = new InMemoryRandomAccessStream();
+        using var renderedStream = new InMemoryRandomAccessStream();
         // The pixels go through a BMP round trip because cropping with a BitmapTransform is only
         // offered by a decoder.
-        var enc = await BitmapEncoder.CreateAsync(BitmapEncoder.BmpEncoderId, stream1);
-        enc.SetPixelData(
+        var renderedEncoder = await BitmapEncoder.CreateAsync(BitmapEncoder.BmpEncoderId, renderedStream);
+        renderedEncoder.SetPixelData(
             BitmapPixelFormat.Bgra8,
             BitmapAlphaMode.Premultiplied,
             (uint)src.PixelWidth,
@@ -31,9 +31,9 @@ internal class CropImage
             96,
             96,
             srcPixelBuffer.ToArray());
-        await enc.FlushAsync();
+        await renderedEncoder.FlushAsync();
         // Rewind so the decoder reads the encoded data from its start.
-        stream1.Seek(0);
+        renderedStream.Seek(0);
 
         // Example: a clip at (100, 50) sized 200x80 with scaleFactor 1.5 becomes (150, 75) sized
         // 300x120; the uint casts below drop any fraction.
@@ -45,7 +45,7 @@ internal class CropImage
         // Clamp to the rendered pixels so the crop bounds cannot reach past the bitmap.
         croppingRectangle.Intersect(new Windows.Foundation.Rect(0, 0, src.PixelWidth, src.PixelHeight));
 
-        var decoder = await BitmapDecoder.CreateAsync(stream1);
+        var decoder = await BitmapDecoder.CreateAsync(renderedStream);
 
         var transform = new BitmapTransform
         {
@@ -65,9 +65,9 @@ internal class CropImage
             ExifOrientationMode.IgnoreExifOrientation,
             ColorManagementMode.DoNotColorManage);
 
-        using var stream2 = new InMemoryRandomAccessStream();
-        var enc2 = await BitmapEncoder.CreateAsync(BitmapEncoder.BmpEncoderId, stream2);
-        enc2.SetPixelData(
+        using var croppedStream = new InMemoryRandomAccessStream();
+        var croppedEncoder = await BitmapEncoder.CreateAsync(BitmapEncoder.BmpEncoderId, croppedStream);
+        croppedEncoder.SetPixelData(
             BitmapPixelFormat.Bgra8,
             BitmapAlphaMode.Premultiplied,
             transform.Bounds.Width,
@@ -75,12 +75,12 @@ internal class CropImage
             96 * scaleFactor,
             96 * scaleFactor,
             pixels.DetachPixelData());
-        await enc2.FlushAsync();
-        stream2.Seek(0);
+        await croppedEncoder.FlushAsync();
+        croppedStream.Seek(0);
 
-        var image2 = new BitmapImage();
-        await image2.SetSourceAsync(stream2);
+        var croppedImage = new BitmapImage();
+        await croppedImage.SetSourceAsync(croppedStream);
 
-        return image2;
+        return croppedImage;
     }
 }

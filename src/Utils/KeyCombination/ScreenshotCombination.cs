@@ -204,8 +204,8 @@ internal class ScreenshotCombination
             {
                 // This field keeps the delegate alive while native code holds its pointer.
                 hotKeyPrc = HotKeyPrc;
-                IntPtr origPrcPtr = Marshal.GetFunctionPointerForDelegate(hotKeyPrc);
-                origPrc = Marshal.GetDelegateForFunctionPointer<WNDPROC>(NativeMethods.SetWindowLongWrapper((IntPtr)windowHandle, NativeMethods.GWL_WNDPROC, origPrcPtr));
+                IntPtr hotKeyPrcPtr = Marshal.GetFunctionPointerForDelegate(hotKeyPrc);
+                origPrc = Marshal.GetDelegateForFunctionPointer<WNDPROC>(NativeMethods.SetWindowLongWrapper((IntPtr)windowHandle, NativeMethods.GWL_WNDPROC, hotKeyPrcPtr));
                 firstRegister = false;
             }
         }

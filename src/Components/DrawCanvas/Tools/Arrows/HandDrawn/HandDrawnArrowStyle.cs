@@ -58,6 +58,6 @@ namespace Mitalia.Components.DrawCanvas.Tools.Arrows.HandDrawn
         /// <summary>
         /// A style with all default settings.
         /// </summary>
-        public static HandDrawnArrowStyle Locomotive => new HandDrawnArrowStyle();
+        public static HandDrawnArrowStyle Default => new HandDrawnArrowStyle();
     }
 }
