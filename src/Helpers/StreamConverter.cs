@@ -69,8 +69,7 @@ namespace Mitalia.Helpers
 
 
                 // Initialize the BitmapDecoder
-                var decoder = await BitmapDecoder.CreateAsync(image);
-                var bitmapDecoder = decoder;
+                var bitmapDecoder = await BitmapDecoder.CreateAsync(image);
 
                 // Get the pixel data
                 var provider = await bitmapDecoder.GetPixelDataAsync();

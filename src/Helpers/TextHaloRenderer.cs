@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using Microsoft.Graphics.Canvas;
 using Microsoft.Graphics.Canvas.Effects;
 using Microsoft.Graphics.Canvas.Geometry;
@@ -50,7 +49,6 @@ namespace Mitalia.Helpers
 
             try
             {
-                var sw = Stopwatch.StartNew();
                 var device = CanvasDevice.GetSharedDevice();
 
                 using var format = new CanvasTextFormat
@@ -149,7 +147,6 @@ namespace Mitalia.Helpers
                     }
                 }
 
-                _ = sw.ElapsedMilliseconds;
                 // Callers position the image by subtracting Margin so the text lines up with
                 // unhaloed text.
                 return new Result { Source = source, Margin = margin, Width = surfaceW, Height = surfaceH };

@@ -155,7 +155,7 @@ public class TransparentBackdrop : CompositionBrushBackdrop
         if (e.Message.MessageId == WM_ERASEBKGND)
         {
             // For WM_ERASEBKGND, WParam carries the device context to paint.
-            var hdc = (nint)(ulong)e.Message.WParam;
+            var hdc = (nint)e.Message.WParam;
             if (FillBackgroundWithBlack(e.Message.Hwnd, hdc))
             {
                 // Returning nonzero tells Windows the background is erased. This only happens when

@@ -564,10 +564,9 @@ public sealed partial class SnipLayout : UserControl
         int screenY = (int)Math.Round(origin.Y + _selection.Y * scaleFactor);
         int pixelWidth = Math.Max(1, (int)Math.Round(_selection.Width * scaleFactor));
         int pixelHeight = Math.Max(1, (int)Math.Round(_selection.Height * scaleFactor));
-        double scale = scaleFactor;
 
         _window.RequestCloseAll();
-        new PinnedWindow(png, pixelWidth, pixelHeight, scale, screenX, screenY).Activate();
+        new PinnedWindow(png, pixelWidth, pixelHeight, scaleFactor, screenX, screenY).Activate();
     }
 
     /// <summary>

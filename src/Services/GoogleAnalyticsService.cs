@@ -120,7 +120,7 @@ namespace Mitalia.Services
         public async void sendRunEvent(int runCount, string version)
         {
             // Unlike the other senders, a successful Run event does not flush the queues.
-            var sendingResult = await sendAnalytics(ScreenShotEvent.Run.ToString(), new { RunCount = runCount, Version = version });
+            await sendAnalytics(ScreenShotEvent.Run.ToString(), new { RunCount = runCount, Version = version });
         }
 
         public async void sendSurveyEvent(string eventName)

@@ -161,10 +161,10 @@ internal class ScreenshotCombination
 
             // RegisterHotKey keeps an older hotkey with the same window and id, so id 0 is
             // released first to let a changed setting replace the previous combination.
-            NativeMethods.UnregisterHotKey((IntPtr)windowHandle, 0);
+            NativeMethods.UnregisterHotKey(windowHandle, 0);
 
             bool registered = NativeMethods.RegisterHotKey(
-                (IntPtr)windowHandle,
+                windowHandle,
                 0,
                 combination.ModifierKeysToUint(),
                 combination.ToUint());
@@ -173,8 +173,6 @@ internal class ScreenshotCombination
             // combination.
             if (!registered)
             {
-                var errorCode = Marshal.GetLastWin32Error();
-
                 // Retry mechanism for failed registration
                 if (registrationRetries < MAX_REGISTRATION_RETRIES)
                 {
@@ -205,7 +203,7 @@ internal class ScreenshotCombination
                 // This field keeps the delegate alive while native code holds its pointer.
                 hotKeyPrc = HotKeyPrc;
                 IntPtr hotKeyPrcPtr = Marshal.GetFunctionPointerForDelegate(hotKeyPrc);
-                origPrc = Marshal.GetDelegateForFunctionPointer<WNDPROC>(NativeMethods.SetWindowLongWrapper((IntPtr)windowHandle, NativeMethods.GWL_WNDPROC, hotKeyPrcPtr));
+                origPrc = Marshal.GetDelegateForFunctionPointer<WNDPROC>(NativeMethods.SetWindowLongWrapper(windowHandle, NativeMethods.GWL_WNDPROC, hotKeyPrcPtr));
                 firstRegister = false;
             }
         }
@@ -228,7 +226,7 @@ internal class ScreenshotCombination
                 _hiddenWindow.SetTitleBar(new Microsoft.UI.Xaml.Controls.Grid());
             }
 
-            NativeMethods.UnregisterHotKey((IntPtr)new HWND(WindowNative.GetWindowHandle(_hiddenWindow).ToInt32()), 0);
+            NativeMethods.UnregisterHotKey(new HWND(WindowNative.GetWindowHandle(_hiddenWindow).ToInt32()), 0);
         }
         catch (Exception ex)
         {
@@ -251,7 +249,7 @@ internal class ScreenshotCombination
         }
         else
         {
-            return (LRESULT)CallWindowProc(origPrc, (IntPtr)hwnd, uMsg, wParam, lParam);
+            return (LRESULT)CallWindowProc(origPrc, hwnd, uMsg, wParam, lParam);
         }
     }
 }
